@@ -13,6 +13,7 @@ public class UtsGateway
             url = "https://utstest.saglik.gov.tr";
         else
             url = "https://utsuygulama.saglik.gov.tr";
+        url = Environment.GetEnvironmentVariable("UTS_URL") ?? url;
         try
         {
             var client = new RestClient(url);
