@@ -22,6 +22,8 @@ public class UtsGateway
             request.AddHeader("utsToken", tadres);
             request.AddJsonBody(sadres);
             IRestResponse response = client.Execute(request);
+            if (!response.IsSuccessful)
+                throw response.ErrorException ?? new Exception((int)response.StatusCode + " " + response.Content);
             eadres = response.Content;
             return 1;
         }

@@ -11,8 +11,10 @@ public class UtsGatewayTests
         Environment.SetEnvironmentVariable("UTS_URL", stub.StandardOutput.ReadLine());
         int result = UtsGateway.UtsSend(1, "/UTS/rest/urun/sorgula", "token-1", "{\"UNO\":\"8680001\"}", out string eadres);
         stub.Kill();
+        stub.WaitForExit();
         Assert.Equal(1, result);
         Assert.Equal("/UTS/rest/urun/sorgula token-1 {\"UNO\":\"8680001\"}", eadres);
+        Assert.Equal(0, UtsGateway.UtsSend(1, "/UTS/rest/urun/sorgula", "token-1", "{}", out eadres));
     }
 
     [Fact]
